@@ -18,7 +18,7 @@ namespace Anywhere_Zenritro_for_Outlook
 {
     public partial class ZenriTro : RibbonBase
     {
-        public static string DownloadUrl = "https://invites.videomeeting.example";
+        public static string DownloadUrl = ConfigurationManager.AppSettings["DownloadUrl"] ?? "https://invites.videomeeting.example";
         private static string _UserEmail;
         private static bool _NoGuestPin;
         private static string _latestVersion;
@@ -1506,7 +1506,6 @@ namespace Anywhere_Zenritro_for_Outlook
                     // body instead of replacing it.
                     rtf.Select(rtf.TextLength, 0);
 
-                    rtf.SelectedRtf = null;
                     rtf.SelectedRtf = CreateInviteText(calLanguage);
 
                     appt.RTFBody = System.Text.Encoding.UTF8.GetBytes(rtf.Rtf);
@@ -1514,9 +1513,9 @@ namespace Anywhere_Zenritro_for_Outlook
                     appt.MeetingStatus = Outlook.OlMeetingStatus.olMeeting;
                     appt.Location = "Video " + appConfig.GetUserKey("MeetingURI");
 
-                    // A click outside a calendar selection passes the same start and end time, so
-                    // the meeting defaults to one hour.
-                    if (calDateStart == calDateEnd)
+                    // A click outside a calendar selection passes the current time twice, a moment
+                    // apart, so the meeting defaults to one hour.
+                    if (calDateEnd - calDateStart < TimeSpan.FromSeconds(1))
                     {
                         calDateEnd = calDateEnd.AddHours(1);
                     }
@@ -1679,6 +1678,7 @@ namespace Anywhere_Zenritro_for_Outlook
             // escaping. If no numbers were built, it is null and Replace removes the placeholder.
             srtInvite = srtInvite.Replace("%%DialinNumbers%%", ZenriTro.rtfDialinNumbers);
             srtInvite = srtInvite.Replace("%%GuestPIN%%", appConfig.GetUserKey("PIN"));
+
             return srtInvite;
         }
 

@@ -121,6 +121,9 @@ static class OutlookHost
             {
                 formsSeen[form] = DateTime.Now;
                 Console.WriteLine("Form " + form.Name + ": " + form.Text);
+                // A message box draws its text itself, so it is read from the box's own fields.
+                foreach (FieldInfo field in form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(f => f.FieldType == typeof(string) && f.DeclaringType.Assembly == typeof(Form).Assembly))
+                    Console.WriteLine("  " + field.GetValue(form));
                 foreach (Control control in All(form).Where(c => c.Visible && !(c is PictureBox)))
                     Console.WriteLine("  " + control.GetType().Name + " " + control.Name + ": " + control.Text);
             }
