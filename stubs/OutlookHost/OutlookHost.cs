@@ -115,6 +115,8 @@ static class OutlookHost
     /// <summary>What the user does with the forms that are open: reads them, fills and clicks them, closes them.</summary>
     static void UseOpenForms()
     {
+        foreach (Form closed in formsSeen.Keys.Where(f => !f.Visible).ToList())
+            formsSeen.Remove(closed);
         foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
         {
             if (!formsSeen.ContainsKey(form))
