@@ -53,12 +53,28 @@ namespace Anywhere_Zenritro_for_Outlook.Tests
             return Path.Combine(stubs, stub, build);
         }
 
+        /// <summary>Where Outlook runs from: its build, or a copy made by CopyOfOutlook.</summary>
+        static string folder;
+
+        /// <summary>Outlook and the add-in in a folder of their own, with AllowBETAVersion as given.</summary>
+        public static string CopyOfOutlook(string allowBetaVersion)
+        {
+            folder = Path.Combine(Path.GetTempPath(), "zenritro-tests", Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            foreach (string file in Directory.GetFiles(Build("OutlookHost")))
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            string config = Path.Combine(folder, "Anywhere Zenritro for Outlook.dll.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("\"AllowBETAVersion\" value=\"false\"", "\"AllowBETAVersion\" value=\"" + allowBetaVersion + "\""));
+            return folder;
+        }
+
         /// <summary>A new Outlook user with empty per-user files, and the given settings.</summary>
         public static void NewUser(params string[] keysAndValues)
         {
             string home = Path.Combine(Path.GetTempPath(), "zenritro-tests", Guid.NewGuid().ToString());
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+            folder = Build("OutlookHost");
             for (int i = 0; i < keysAndValues.Length; i += 2)
                 appConfig.UpdateUserKey(keysAndValues[i], keysAndValues[i + 1]);
         }
@@ -68,7 +84,7 @@ namespace Anywhere_Zenritro_for_Outlook.Tests
         {
             var start = new ProcessStartInfo("mono", string.Join(" ", new[] { "OutlookHost.exe" }.Concat(clicks.Select(c => "\"" + c + "\""))))
             {
-                WorkingDirectory = Build("OutlookHost"),
+                WorkingDirectory = folder,
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             };

@@ -70,6 +70,7 @@ static class OutlookHost
                 return 1;
             }
             Console.WriteLine("Click " + name);
+            formsSeen.Clear();
             control.RaiseClick();
         }
         timer.Stop();
@@ -115,8 +116,6 @@ static class OutlookHost
     /// <summary>What the user does with the forms that are open: reads them, fills and clicks them, closes them.</summary>
     static void UseOpenForms()
     {
-        foreach (Form closed in formsSeen.Keys.Where(f => !f.Visible).ToList())
-            formsSeen.Remove(closed);
         foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
         {
             if (!formsSeen.ContainsKey(form))
@@ -144,7 +143,7 @@ static class OutlookHost
                 else if (step.Length == 2)
                     control.Text = step[1];
                 else if (control is Button button)
-                    button.PerformClick();
+                    form.BeginInvoke(new Action(button.PerformClick));
                 return;
             }
             if (form.Visible && DateTime.Now - formsSeen[form] > TimeSpan.FromSeconds(2))
