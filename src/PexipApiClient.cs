@@ -24,9 +24,10 @@ namespace Anywhere_Zenritro_for_Outlook
         /// <summary>
         /// Every request URL is this base plus a path starting with "/", such as a resource_uri or
         /// meta.next value returned by the server, for example
-        /// "/api/admin/configuration/v1/conference/7/".
+        /// "/api/admin/configuration/v1/conference/7/". The add-in's setting PexipServerUrl, where
+        /// given, takes the place of the server's address.
         /// </summary>
-        private const string baseUrl = "https://" + PexipServerAddress;
+        private static readonly string baseUrl = System.Configuration.ConfigurationManager.AppSettings["PexipServerUrl"] ?? "https://" + PexipServerAddress;
 
         /// <summary>
         /// Sets the host PIN, the guest PIN or both on the room at resource_uri with a PATCH
@@ -138,10 +139,7 @@ namespace Anywhere_Zenritro_for_Outlook
                 client.Encoding = System.Text.Encoding.UTF8;
                 client.Headers.Add(HttpRequestHeader.ContentType, "application/json");
 
-                // This string has no scheme, so how new Uri parses it decides whether a request
-                // goes out. If it throws UriFormatException, that exception is not a WebException
-                // and escapes to the caller.
-                string url = string.Format("localhost:54497/handler1.ashx");
+                string url = string.Format("http://localhost:54497/handler1.ashx");
 
                 try
                 {
@@ -617,12 +615,12 @@ namespace Anywhere_Zenritro_for_Outlook
             }
             else
             {
-                // With an id the room is read and printed but not added to the returned list. In
-                // that case the caller gets an empty list.
+                // With an id the room is read, printed and returned.
                 serialize = new DataContractJsonSerializer(typeof(objects));
                 using (MemoryStream stream = new MemoryStream(System.Text.Encoding.Unicode.GetBytes(stringData)))
                 {
                     parsedData = (objects)serialize.ReadObject(stream);
+                    pexipConferenceListDB.Add(new PexipConferenceDB(parsedData.aliases, parsedData.allow_guests, parsedData.automatic_participants, parsedData.description, parsedData.force_presenter_into_main, parsedData.guest_pin, parsedData.guest_view, parsedData.host_view, parsedData.id, parsedData.ivr_theme, parsedData.max_callrate_in, parsedData.max_callrate_out, parsedData.name, parsedData.participant_limit, parsedData.pin, parsedData.resource_uri, parsedData.service_type, parsedData.tag));
                 }
                 Console.WriteLine("--------------");
                 Console.WriteLine("Conference allow_guests: " + parsedData.allow_guests);

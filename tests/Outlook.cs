@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -15,8 +16,12 @@ namespace Anywhere_Zenritro_for_Outlook.Tests
     {
         readonly Process service = Process.Start(new ProcessStartInfo("mono", "MeetingService.exe") { WorkingDirectory = Outlook.Build("MeetingService"), UseShellExecute = false, RedirectStandardOutput = true });
 
+        /// <summary>The requests the service printed, as "METHOD path".</summary>
+        public readonly List<string> Requests = new List<string>();
+
         public MeetingService()
         {
+            service.OutputDataReceived += (s, e) => { lock (Requests) Requests.Add(e.Data); };
             service.BeginOutputReadLine();
             for (int i = 0; i < 100; i++)
             {
