@@ -1678,7 +1678,6 @@ namespace Anywhere_Zenritro_for_Outlook
             // escaping. If no numbers were built, it is null and Replace removes the placeholder.
             srtInvite = srtInvite.Replace("%%DialinNumbers%%", ZenriTro.rtfDialinNumbers);
             srtInvite = srtInvite.Replace("%%GuestPIN%%", appConfig.GetUserKey("PIN"));
-
             return srtInvite;
         }
 
