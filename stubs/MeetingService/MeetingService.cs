@@ -174,7 +174,7 @@ static class MeetingService
             ["latestversion"] = new JArray()
         };
         rooms.Add(room);
-        Update(room, fields, response);
+        Apply(room, fields);
         response.StatusCode = 201;
         response.AddHeader("Location", Api + "conference/" + room["id"] + "/");
     }
@@ -183,12 +183,17 @@ static class MeetingService
     {
         if (NameTaken(fields, room, response))
             return;
+        Apply(room, fields);
+        response.StatusCode = 202;
+    }
+
+    static void Apply(JObject room, JObject fields)
+    {
         foreach (string key in new[] { "name", "description", "service_type", "pin", "guest_pin" })
             if (fields[key] != null)
                 room[key] = fields[key];
         if (fields["aliases"] != null)
             room["aliases"] = new JArray(fields["aliases"].Select(a => a["alias"]));
-        response.StatusCode = 202;
     }
 
     static bool NameTaken(JObject fields, JObject room, HttpListenerResponse response)

@@ -75,8 +75,9 @@ static class OutlookHost
         }
         timer.Stop();
 
-        if (Describe(ribbons) != shown)
-            Console.Write(Describe(ribbons));
+        string relabelled = Describe(ribbons);
+        if (relabelled != shown)
+            Console.Write(relabelled);
         addIn.Stop();
         return 0;
     }
