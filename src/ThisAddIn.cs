@@ -31,6 +31,10 @@ namespace Anywhere_Zenritro_for_Outlook
             }
 
             ZenriTro.DownloadInvites("");
+            if (appConfig.GetUserKey("FormError") == "false")
+            {
+                ZenriTro.NoGuestPin = appConfig.GetUserKey("PIN") == "";
+            }
         }
 
         private void ThisAddIn_Shutdown(object sender, System.EventArgs e)

@@ -23,6 +23,16 @@ namespace Anywhere_Zenritro_for_Outlook.Tests
         }
 
         [Fact]
+        public void AfterARestartARoomWithAGuestPinGetsThePinInvitation()
+        {
+            Outlook.NewUser("MeetingURI", "anna.berg@vmr.example.com", "Host_PIN", "1234", "FormError", "false", "EmailDomain", "example.com");
+
+            string[] shown = Outlook.Appointments(Outlook.Run("button7"));
+
+            Assert.Contains("Guest PIN: 5678", shown[0]);
+        }
+
+        [Fact]
         public void NothingIsFetchedWhileTheRoomIsUnchecked()
         {
             Outlook.NewUser("FormError", "true", "PIN", "5678");
