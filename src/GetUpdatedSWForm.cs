@@ -228,12 +228,16 @@ namespace Anywhere_Zenritro_for_Outlook
                     double val2 = double.Parse(e.TotalBytesToReceive.ToString());
                     double fPercentage = (val1 / val2) * 100;
                     label6.Text = e.BytesReceived.ToString() + " / " + e.TotalBytesToReceive.ToString();
-                    progressBar1.Value = int.Parse(Math.Truncate(fPercentage).ToString());
+                    if (val2 > 0)
+                    {
+                        progressBar1.Value = int.Parse(Math.Truncate(fPercentage).ToString());
+                    }
                 }));
             }
         }
         private void wc_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            ((WebClient)sender).Dispose();
             if (e.Error == null)
             {
                 //run setup.exe
@@ -245,6 +249,7 @@ namespace Anywhere_Zenritro_for_Outlook
                     }
                     catch (Exception eeee)
                     {
+                        MessageBox.Show(eeee.Message);
                     }
                     CloseAllForms();
                 }

@@ -31,8 +31,9 @@ namespace Anywhere_Zenritro_for_Outlook
 
         /// <summary>
         /// Sets the host PIN, the guest PIN or both on the room at resource_uri with a PATCH
-        /// request. Returns "OK" on success, or the first conference name error text the server
-        /// sends back. Callers can only tell failure apart by a result other than "OK".
+        /// request. Returns "OK" on success, the first conference name error text the server
+        /// sends back, or else the request's error message. Callers can only tell failure apart by
+        /// a result other than "OK".
         /// </summary>
         public static string UpdatePIN(string resource_uri, string pin, string guest_pin)
         {
@@ -91,7 +92,7 @@ namespace Anywhere_Zenritro_for_Outlook
                         // The error body is expected to be JSON shaped like {"conference":
                         // {"name": ["..."]}}. If ex.Response is null, for example on a connection
                         // failure, this throws and the outer catch swallows it, so the method
-                        // falls through to "OK".
+                        // returns the request's error message.
                         dynamic stuff1 = JsonConvert.DeserializeObject(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
 
                         try
@@ -114,16 +115,15 @@ namespace Anywhere_Zenritro_for_Outlook
                     {
                         
                     }
+                    return ex.Message;
                 }
-                client.Dispose();
-                return "OK";
             }
         }
 
         /// <summary>
         /// Sends an empty JSON object with PATCH to the fixed URL below. The alias and pin
-        /// arguments are not used in the request. Result handling matches UpdatePIN: "OK", or the
-        /// first conference name error text.
+        /// arguments are not used in the request. Result handling matches UpdatePIN: "OK", the
+        /// first conference name error text, or the request's error message.
         /// </summary>
         public static string GetVMRDetails(string alias, string pin)
         {
@@ -185,15 +185,15 @@ namespace Anywhere_Zenritro_for_Outlook
                     {
 
                     }
+                    return ex.Message;
                 }
-                client.Dispose();
-                return "OK";
             }
         }
 
         /// <summary>
-        /// Creates a room by POSTing to the conference collection. Returns "OK" on success, or the
-        /// first conference name error the server reports, such as a duplicate name.
+        /// Creates a room by POSTing to the conference collection. Returns "OK" on success, the
+        /// first conference name error the server reports, such as a duplicate name, the first
+        /// general (__all__) error, or else the request's error message.
         /// </summary>
         public static string CreateConference(string name, string description, string service_type, string[] aliases)
         {
@@ -248,9 +248,10 @@ namespace Anywhere_Zenritro_for_Outlook
                         HttpWebResponse response = ex.Response as HttpWebResponse;
                     }
 
+                    if (ex.Response != null)
                     {
-                        // This block has no surrounding try. If ex.Response is null, or the body
-                        // is not JSON, the exception leaves this method and reaches the caller.
+                        // This block has no surrounding try. If the body is not JSON, the exception
+                        // leaves this method and reaches the caller.
                         dynamic stuff1 = JsonConvert.DeserializeObject(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
 
                         try
@@ -271,18 +272,21 @@ namespace Anywhere_Zenritro_for_Outlook
 
                         try
                         {
-                            // __all__ holds errors not tied to one field. It is only logged, so
-                            // the method still returns "OK" in that case.
-                            var allOGmeg = stuff1.conference.__all__;
+                            // __all__ holds errors not tied to one field. Its first message is
+                            // logged and returned.
+                            JArray allOGmeg = stuff1.conference.__all__;
                             Trace.WriteLine(DateTime.Now + " | Pexip API                    | Error3: " + allOGmeg);
+                            return (string)allOGmeg[0];
                         }
                         catch (Exception)
                         {
                             Console.WriteLine(ex);
                         }
                     }  
+                    // Any other failure, such as a server that cannot be reached, returns the
+                    // request's error message.
+                    return ex.Message;
                 }
-                return "OK";
             }
         }
 
@@ -343,9 +347,10 @@ namespace Anywhere_Zenritro_for_Outlook
                         HttpWebResponse response = ex.Response as HttpWebResponse;
                     }
 
+                    if (ex.Response != null)
                     {
-                        // No surrounding try here either. A missing or non-JSON error body throws
-                        // out of the method.
+                        // No surrounding try here either. A non-JSON error body throws out of the
+                        // method.
                         dynamic stuff1 = JsonConvert.DeserializeObject(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
 
                         try
@@ -363,16 +368,17 @@ namespace Anywhere_Zenritro_for_Outlook
 
                         try
                         {
-                            var allOGmeg = stuff1.conference.__all__;
+                            JArray allOGmeg = stuff1.conference.__all__;
                             Trace.WriteLine(DateTime.Now + " | Pexip API                    | Error1: " + allOGmeg);
+                            return (string)allOGmeg[0];
                         }
                         catch (Exception e)
                         {
                             Console.WriteLine(e);
                         }
                     }  
+                    return ex.Message;
                 }
-                return "OK";
             }
         }
 
@@ -388,14 +394,14 @@ namespace Anywhere_Zenritro_for_Outlook
 
         /// <summary>
         /// Returns every room whose name matches ConferenceName, reading all result pages. The name
-        /// is appended unencoded, so characters such as "&amp;" or "#" change the query.
+        /// is encoded into the query, so characters such as "&amp;" or "#" are part of it.
         /// </summary>
         public static List<PexipConferenceDB> GetConferenceResource_uri(string ConferenceName)
         {
             List<PexipConferenceDB> pexipConferenceListDB = new List<PexipConferenceDB>();
             WebClient client = new WebClient();
             string next = "start";
-            string resource_uri = "/api/admin/configuration/v1/conference/?name=" + ConferenceName;
+            string resource_uri = "/api/admin/configuration/v1/conference/?name=" + Uri.EscapeDataString(ConferenceName);
             string url = string.Format(baseUrl + resource_uri);
 
             client.Credentials = new NetworkCredential(PexipServerUsername, PexipServerPassword);
@@ -445,7 +451,7 @@ namespace Anywhere_Zenritro_for_Outlook
                 while (next != null);
             }
 
-
+            client.Dispose();
             return pexipConferenceListDB;
 
         }
@@ -501,7 +507,7 @@ namespace Anywhere_Zenritro_for_Outlook
                 while (next != null);
             }
 
-
+            client.Dispose();
             return pexipConferenceListDB;
 
         }
@@ -509,8 +515,8 @@ namespace Anywhere_Zenritro_for_Outlook
 
         /// <summary>
         /// Fetches one room by id, one alias lookup, or the room collection. Precedence is
-        /// resource_uri first, then ConferenceId, then alias, then the whole collection. The
-        /// response is read as one room object, so at most one entry is returned.
+        /// resource_uri first, then ConferenceId, then alias, then the whole collection. A list
+        /// response gives an entry for each object on its first page, a room one entry.
         /// </summary>
         public static List<PexipConferenceDB> GetConference(string ConferenceId, string alias, string resource_uri)
         {
@@ -527,7 +533,7 @@ namespace Anywhere_Zenritro_for_Outlook
                     }
                     else
                     {
-                        resource_uri = "/api/admin/configuration/v1/conference_alias/?alias=" + alias;
+                        resource_uri = "/api/admin/configuration/v1/conference_alias/?alias=" + Uri.EscapeDataString(alias);
                     }
                 }
                 else
@@ -537,8 +543,8 @@ namespace Anywhere_Zenritro_for_Outlook
                     resource_uri = "/api/admin/configuration/v1/conference/{0}/";
                 }
             }
-            // The joined string is used as the format, so a "{" or "}" in alias or a
-            // caller-supplied resource_uri throws FormatException. Placeholders other than {0}
+            // The joined string is used as the format, so a "{" or "}" in a caller-supplied
+            // resource_uri throws FormatException. Placeholders other than {0}
             // only appear if the caller puts them in resource_uri.
             string url = string.Format(baseUrl + resource_uri, ConferenceId, alias, resource_uri);
 
@@ -552,15 +558,19 @@ namespace Anywhere_Zenritro_for_Outlook
 
             DataContractJsonSerializer serialize;
             objects parsedData;
-            // Without an id the body is still read as a single room object. For a list response
-            // its top-level fields are absent, and the stored entry holds default values.
+            // Without an id the body is read as a single room object and, for a list response,
+            // whose top-level fields are absent, as a list whose objects are returned.
             if (ConferenceId == null)
             {
                 serialize = new DataContractJsonSerializer(typeof(objects));
                 using (MemoryStream stream = new MemoryStream(System.Text.Encoding.Unicode.GetBytes(stringData)))
                 {
                     parsedData = (objects)serialize.ReadObject(stream);
-                    pexipConferenceListDB.Add(new PexipConferenceDB(parsedData.aliases, parsedData.allow_guests, parsedData.automatic_participants, parsedData.description, parsedData.force_presenter_into_main, parsedData.guest_pin, parsedData.guest_view, parsedData.host_view, parsedData.id, parsedData.ivr_theme, parsedData.max_callrate_in, parsedData.max_callrate_out, parsedData.name, parsedData.participant_limit, parsedData.pin, parsedData.resource_uri, parsedData.service_type, parsedData.tag));
+                    conference list = (conference)new DataContractJsonSerializer(typeof(conference)).ReadObject(new MemoryStream(System.Text.Encoding.Unicode.GetBytes(stringData)));
+                    foreach (objects item in list.objects ?? new List<objects> { parsedData })
+                    {
+                        pexipConferenceListDB.Add(new PexipConferenceDB(item.aliases, item.allow_guests, item.automatic_participants, item.description, item.force_presenter_into_main, item.guest_pin, item.guest_view, item.host_view, item.id, item.ivr_theme, item.max_callrate_in, item.max_callrate_out, item.name, item.participant_limit, item.pin, item.resource_uri, item.service_type, item.tag));
+                    }
                     Console.WriteLine("--------------");
                     Console.WriteLine("Conference allow_guests: " + parsedData.allow_guests);
                     Console.WriteLine("Conference description: " + parsedData.description);
@@ -811,6 +821,7 @@ namespace Anywhere_Zenritro_for_Outlook
                 }
             }
 
+            client.Dispose();
             return pexipConferenceListDB;
 
         }
@@ -888,6 +899,7 @@ namespace Anywhere_Zenritro_for_Outlook
                 while (next != null);
             }
 
+            client.Dispose();
             return pexipConferenceListDB;
 
         }
@@ -901,9 +913,9 @@ namespace Anywhere_Zenritro_for_Outlook
             string returnValue = "Not Found";
             WebClient client = new WebClient();
 
-            string resource_uri = "/api/admin/configuration/v1/conference_alias/?alias=" + alias;
-            // alias is appended unencoded, and it is also part of the format string, so braces in
-            // it make string.Format throw.
+            string resource_uri = "/api/admin/configuration/v1/conference_alias/?alias=" + Uri.EscapeDataString(alias);
+            // alias is encoded before it becomes part of the format string, so braces in it are
+            // kept as %7B and %7D.
             string url = string.Format(baseUrl + resource_uri, alias);
 
 
@@ -928,6 +940,7 @@ namespace Anywhere_Zenritro_for_Outlook
                     }
                 }
             }
+            client.Dispose();
             return returnValue;
         }
 
@@ -951,11 +964,16 @@ namespace Anywhere_Zenritro_for_Outlook
             client.DownloadStringAsync(new Uri(url));
         }
         /// <summary>
-        /// Parses a downloaded page as a conference list and discards it. If the download failed,
-        /// reading e.Result throws inside the event callback, where the caller cannot catch it.
+        /// Parses a downloaded page as a conference list and discards it. A failed download is
+        /// written out instead, since e.Result would throw it where the caller cannot catch it.
         /// </summary>
         static void asyncClient_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                Console.WriteLine(e.Error);
+                return;
+            }
             DataContractJsonSerializer serialize = new DataContractJsonSerializer(typeof(conference));
             using (MemoryStream stream = new MemoryStream(System.Text.Encoding.Unicode.GetBytes(e.Result)))
             {

@@ -1354,6 +1354,9 @@ namespace Anywhere_Zenritro_for_Outlook
 
                     String guest_PIN = (String)json["guest_pin"];
                     appConfig.UpdateUserKey("PIN", guest_PIN);
+                    // The room was found, so an earlier FormError no longer keeps DownloadInvites
+                    // below from fetching the templates.
+                    appConfig.UpdateUserKey("FormError", "false");
 
                     // The template set is switched only when the PIN state changes. NoGuestPin
                     // records which set was last fetched, so repeated bookings with the same state
@@ -1509,6 +1512,7 @@ namespace Anywhere_Zenritro_for_Outlook
                     rtf.SelectedRtf = CreateInviteText(calLanguage);
 
                     appt.RTFBody = System.Text.Encoding.UTF8.GetBytes(rtf.Rtf);
+                    rtf.Dispose();
 
                     appt.MeetingStatus = Outlook.OlMeetingStatus.olMeeting;
                     appt.Location = "Video " + appConfig.GetUserKey("MeetingURI");

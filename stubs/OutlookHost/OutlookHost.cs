@@ -114,10 +114,10 @@ static class OutlookHost
             Describe(text, child, indent + "  ");
     }
 
-    /// <summary>What the user does with the forms that are open: reads them, fills and clicks them, closes them.</summary>
+    /// <summary>What the user does with the forms that are open, the newest first: reads them, fills and clicks them, closes them.</summary>
     static void UseOpenForms()
     {
-        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToList())
         {
             if (!formsSeen.ContainsKey(form))
             {
