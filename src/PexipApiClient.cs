@@ -516,7 +516,7 @@ namespace Anywhere_Zenritro_for_Outlook
         /// <summary>
         /// Fetches one room by id, one alias lookup, or the room collection. Precedence is
         /// resource_uri first, then ConferenceId, then alias, then the whole collection. A list
-        /// response gives an entry for each object on its first page, a room one entry.
+        /// response gives an entry for each object on its first page; a room gives one entry.
         /// </summary>
         public static List<PexipConferenceDB> GetConference(string ConferenceId, string alias, string resource_uri)
         {
@@ -544,8 +544,8 @@ namespace Anywhere_Zenritro_for_Outlook
                 }
             }
             // The joined string is used as the format, so a "{" or "}" in a caller-supplied
-            // resource_uri throws FormatException. Placeholders other than {0}
-            // only appear if the caller puts them in resource_uri.
+            // resource_uri throws FormatException. Placeholders other than {0} only appear if the
+            // caller puts them in resource_uri.
             string url = string.Format(baseUrl + resource_uri, ConferenceId, alias, resource_uri);
 
             
