@@ -566,7 +566,8 @@ namespace Anywhere_Zenritro_for_Outlook
                 using (MemoryStream stream = new MemoryStream(System.Text.Encoding.Unicode.GetBytes(stringData)))
                 {
                     parsedData = (objects)serialize.ReadObject(stream);
-                    conference list = (conference)new DataContractJsonSerializer(typeof(conference)).ReadObject(new MemoryStream(System.Text.Encoding.Unicode.GetBytes(stringData)));
+                    stream.Position = 0;
+                    conference list = (conference)new DataContractJsonSerializer(typeof(conference)).ReadObject(stream);
                     foreach (objects item in list.objects ?? new List<objects> { parsedData })
                     {
                         pexipConferenceListDB.Add(new PexipConferenceDB(item.aliases, item.allow_guests, item.automatic_participants, item.description, item.force_presenter_into_main, item.guest_pin, item.guest_view, item.host_view, item.id, item.ivr_theme, item.max_callrate_in, item.max_callrate_out, item.name, item.participant_limit, item.pin, item.resource_uri, item.service_type, item.tag));
