@@ -41,11 +41,11 @@ namespace Anywhere_Zenritro_for_Outlook
 
 
                 XmlDocument xmlDoc = new XmlDocument(); //* create an xml document object.
-                string destDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Rentato AS\\Anywhere Zenritro for Outlook\\Anywhere Zenritro for Outlook.dll.config";
-                FileInfo configFileInfo = new FileInfo(destDir);
+                string configPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Rentato AS\\Anywhere Zenritro for Outlook\\Anywhere Zenritro for Outlook.dll.config";
+                FileInfo configFileInfo = new FileInfo(configPath);
                 if (configFileInfo.Exists)
                 {
-                    xmlDoc.Load(destDir); // load the dll.config file.
+                    xmlDoc.Load(configPath); // load the dll.config file.
 
                     //Check if key exists
                     if (KeyExists(strKey))
@@ -81,29 +81,29 @@ namespace Anywhere_Zenritro_for_Outlook
             {
                 XmlDocument xmlDoc = new XmlDocument(); //* create an xml document object.
 
-                string destDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Rentato AS\\Anywhere Zenritro for Outlook\\Anywhere Zenritro for Outlook.dll.config";
-                FileInfo configFileInfo = new FileInfo(destDir);
+                string configPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Rentato AS\\Anywhere Zenritro for Outlook\\Anywhere Zenritro for Outlook.dll.config";
+                FileInfo configFileInfo = new FileInfo(configPath);
                 if (configFileInfo.Exists)
                 {
-                    xmlDoc.Load(destDir); // load the dll.config file.
+                    xmlDoc.Load(configPath); // load the dll.config file.
 
                     //Check if key exists
                     if (!KeyExists(strKey))
                     {
                         XmlNode node = xmlDoc.SelectSingleNode("configuration/appSettings");
                         XmlNode child = xmlDoc.CreateElement("add");
-                        XmlAttribute childAtr1 = xmlDoc.CreateAttribute("value");
-                        childAtr1.Value = newValue;
-                        child.Attributes.Append(childAtr1);
-                        XmlAttribute childAtr0 = xmlDoc.CreateAttribute("key");
-                        childAtr0.Value = strKey;
-                        child.Attributes.Append(childAtr0);
+                        XmlAttribute valueAttribute = xmlDoc.CreateAttribute("value");
+                        valueAttribute.Value = newValue;
+                        child.Attributes.Append(valueAttribute);
+                        XmlAttribute keyAttribute = xmlDoc.CreateAttribute("key");
+                        keyAttribute.Value = strKey;
+                        child.Attributes.Append(keyAttribute);
                         node.AppendChild(child);
 
                         // The file was just loaded from this folder, so the folder already exists
                         // here; the call only matters on the create path below.
                         EnsureUserPathExists();
-                        xmlDoc.Save(destDir);
+                        xmlDoc.Save(configPath);
                     }
 
                     //Update value
@@ -114,12 +114,12 @@ namespace Anywhere_Zenritro_for_Outlook
                     {
                         // An add element without a key attribute throws here, and the catch below
                         // then drops the whole update.
-                        if (node.Attributes["key"].Value.ToString() == strKey)
+                        if (node.Attributes["key"].Value == strKey)
                         {
                             node.Attributes["value"].Value = newValue;
                         }
                     }
-                    xmlDoc.Save(destDir);
+                    xmlDoc.Save(configPath);
                 }
                 else
                 {
@@ -128,21 +128,21 @@ namespace Anywhere_Zenritro_for_Outlook
                     XmlDocument xmlDocConf = new XmlDocument();
                     XmlNode docNode = xmlDocConf.CreateXmlDeclaration("1.0", "UTF-8", null);
                     xmlDocConf.AppendChild(docNode);
-                    XmlNode productsNode = xmlDocConf.CreateElement("configuration");
-                    xmlDocConf.AppendChild(productsNode);
-                    XmlNode productNode = xmlDocConf.CreateElement("appSettings");
-                    productsNode.AppendChild(productNode);
+                    XmlNode configurationNode = xmlDocConf.CreateElement("configuration");
+                    xmlDocConf.AppendChild(configurationNode);
+                    XmlNode appSettingsNode = xmlDocConf.CreateElement("appSettings");
+                    configurationNode.AppendChild(appSettingsNode);
                     XmlNode add = xmlDocConf.CreateElement("add");
-                    XmlAttribute NodeAtrVal = xmlDocConf.CreateAttribute("value");
-                    NodeAtrVal.Value = newValue;
-                    add.Attributes.Append(NodeAtrVal);
-                    XmlAttribute NodeAtrKey = xmlDocConf.CreateAttribute("key");
-                    NodeAtrKey.Value = strKey;
-                    add.Attributes.Append(NodeAtrKey);
-                    productNode.AppendChild(add);
+                    XmlAttribute valueAttribute = xmlDocConf.CreateAttribute("value");
+                    valueAttribute.Value = newValue;
+                    add.Attributes.Append(valueAttribute);
+                    XmlAttribute keyAttribute = xmlDocConf.CreateAttribute("key");
+                    keyAttribute.Value = strKey;
+                    add.Attributes.Append(keyAttribute);
+                    appSettingsNode.AppendChild(add);
 
                     EnsureUserPathExists();
-                    xmlDocConf.Save(destDir);
+                    xmlDocConf.Save(configPath);
 
                 }
             }
@@ -161,8 +161,8 @@ namespace Anywhere_Zenritro_for_Outlook
             {
                 //Read configuration file
                 XmlDocument xmlDoc = new XmlDocument();
-                string destDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Rentato AS\\Anywhere Zenritro for Outlook\\Anywhere Zenritro for Outlook.dll.config";
-                xmlDoc.Load(destDir);
+                string configPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Rentato AS\\Anywhere Zenritro for Outlook\\Anywhere Zenritro for Outlook.dll.config";
+                xmlDoc.Load(configPath);
 
                 //* check if the given key exists...
                 XmlNode nodeList = xmlDoc.SelectSingleNode("configuration/appSettings");
