@@ -82,29 +82,23 @@ namespace Anywhere_Zenritro_for_Outlook
                 }
                 catch (WebException ex)
                 {
-                    if (ex.Status == WebExceptionStatus.ProtocolError)
-                    {
-                        HttpWebResponse response = ex.Response as HttpWebResponse;
-                    }
-
                     try
                     {
                         // The error body is expected to be JSON shaped like {"conference":
                         // {"name": ["..."]}}. If ex.Response is null, for example on a connection
                         // failure, this throws and the outer catch swallows it, so the method
                         // returns the request's error message.
-                        dynamic stuff1 = JsonConvert.DeserializeObject(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
+                        dynamic errorBody = JsonConvert.DeserializeObject(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
 
                         try
                         {
                             // Only the first entry of the name error array is returned. Any other
                             // field errors are not reported.
-                            foreach (var item in stuff1.conference.name)
+                            foreach (var item in errorBody.conference.name)
                             {
-                                string allben = (string)item;
-                                return allben;
+                                string nameError = (string)item;
+                                return nameError;
                             }
-                            var allOGmeg = stuff1.conference.__all__;
                         }
                         catch(Exception e)
                         {
@@ -134,7 +128,7 @@ namespace Anywhere_Zenritro_for_Outlook
             {
 		        var payload = JsonConvert.SerializeObject( data );
 
-		        String encoded = System.Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("admin:" + ""));
+		        String encoded = System.Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(PexipServerUsername + ":" + PexipServerPassword));
                 client.Headers[HttpRequestHeader.Authorization] = string.Format("Basic {0}", encoded);
                 client.Encoding = System.Text.Encoding.UTF8;
                 client.Headers.Add(HttpRequestHeader.ContentType, "application/json");
@@ -155,25 +149,19 @@ namespace Anywhere_Zenritro_for_Outlook
                 }
                 catch (WebException ex)
                 {
-                    if (ex.Status == WebExceptionStatus.ProtocolError)
-                    {
-                        HttpWebResponse response = ex.Response as HttpWebResponse;
-                    }
-
                     try
                     {
                         // Same error body handling as UpdatePIN. A missing response or non-JSON
                         // body is swallowed by the outer catch.
-                        dynamic stuff1 = JsonConvert.DeserializeObject(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
+                        dynamic errorBody = JsonConvert.DeserializeObject(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
 
                         try
                         {
-                            foreach (var item in stuff1.conference.name)
+                            foreach (var item in errorBody.conference.name)
                             {
-                                string allben = (string)item;
-                                return allben;
+                                string nameError = (string)item;
+                                return nameError;
                             }
-                            var allOGmeg = stuff1.conference.__all__;
                         }
                         catch(Exception e)
                         {
@@ -209,9 +197,9 @@ namespace Anywhere_Zenritro_for_Outlook
 
             foreach (string alias in aliases)
             {
-                dynamic data1 = new JObject();
-                data1.alias = alias;
-                data.aliases.Add(data1);
+                dynamic aliasEntry = new JObject();
+                aliasEntry.alias = alias;
+                data.aliases.Add(aliasEntry);
             }
 
             using (var client = new WebClient())
@@ -243,22 +231,17 @@ namespace Anywhere_Zenritro_for_Outlook
                 }
                 catch (WebException ex)
                 {
-                    if (ex.Status == WebExceptionStatus.ProtocolError)
-                    {
-                        HttpWebResponse response = ex.Response as HttpWebResponse;
-                    }
-
                     if (ex.Response != null)
                     {
                         // This block has no surrounding try. If the body is not JSON, the exception
                         // leaves this method and reaches the caller.
-                        dynamic stuff1 = JsonConvert.DeserializeObject(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
+                        dynamic errorBody = JsonConvert.DeserializeObject(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
 
                         try
                         {
                             // A name error wins. Its first message is logged and returned, and the
                             // __all__ check below is then skipped.
-                            foreach (var item in stuff1.conference.name)
+                            foreach (var item in errorBody.conference.name)
                             {
                                 string conference = (string)item;
                                 Trace.WriteLine(DateTime.Now + " | Pexip API                    | Error2: " + conference);
@@ -274,9 +257,9 @@ namespace Anywhere_Zenritro_for_Outlook
                         {
                             // __all__ holds errors not tied to one field. Its first message is
                             // logged and returned.
-                            JArray allOGmeg = stuff1.conference.__all__;
-                            Trace.WriteLine(DateTime.Now + " | Pexip API                    | Error3: " + allOGmeg);
-                            return (string)allOGmeg[0];
+                            JArray generalErrors = errorBody.conference.__all__;
+                            Trace.WriteLine(DateTime.Now + " | Pexip API                    | Error3: " + generalErrors);
+                            return (string)generalErrors[0];
                         }
                         catch (Exception)
                         {
@@ -311,9 +294,9 @@ namespace Anywhere_Zenritro_for_Outlook
 
             foreach (string alias in aliases)
             {
-                dynamic data3 = new JObject();
-                data3.alias = alias;
-                data.aliases.Add(data3);
+                dynamic aliasEntry = new JObject();
+                aliasEntry.alias = alias;
+                data.aliases.Add(aliasEntry);
             }
 
             using (var client = new WebClient())
@@ -342,20 +325,15 @@ namespace Anywhere_Zenritro_for_Outlook
                 }
                 catch (WebException ex)
                 {
-                    if (ex.Status == WebExceptionStatus.ProtocolError)
-                    {
-                        HttpWebResponse response = ex.Response as HttpWebResponse;
-                    }
-
                     if (ex.Response != null)
                     {
                         // No surrounding try here either. A non-JSON error body throws out of the
                         // method.
-                        dynamic stuff1 = JsonConvert.DeserializeObject(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
+                        dynamic errorBody = JsonConvert.DeserializeObject(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
 
                         try
                         {
-                            foreach (var item in stuff1.conference.name)
+                            foreach (var item in errorBody.conference.name)
                             {
                                 string conference = (string)item;
                                 return conference;
@@ -368,9 +346,9 @@ namespace Anywhere_Zenritro_for_Outlook
 
                         try
                         {
-                            JArray allOGmeg = stuff1.conference.__all__;
-                            Trace.WriteLine(DateTime.Now + " | Pexip API                    | Error1: " + allOGmeg);
-                            return (string)allOGmeg[0];
+                            JArray generalErrors = errorBody.conference.__all__;
+                            Trace.WriteLine(DateTime.Now + " | Pexip API                    | Error1: " + generalErrors);
+                            return (string)generalErrors[0];
                         }
                         catch (Exception e)
                         {
