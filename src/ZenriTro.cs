@@ -78,7 +78,7 @@ namespace Anywhere_Zenritro_for_Outlook
                 // to be exactly "true".
                 if (ConfigurationManager.AppSettings["AllowBETAVersion"] == "false" && appConfig.GetUserKey("AutoUpdate") == "true")
                 {
-                    Version lastVersion = new Version(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
+                    Version currentVersion = new Version(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
                     // new Version throws on null, empty or non-numeric text. This setter runs
                     // inside the loop over json.latestversion in AddAppointment, so a malformed
                     // version string from the service aborts that call there.
@@ -86,7 +86,7 @@ namespace Anywhere_Zenritro_for_Outlook
                     //Check if newVersion not is the same as UpdateMessageForVersion
                     if (newVersion.ToString() != appConfig.GetUserKey("UpdateMessageForVersion"))
                     {
-                        int result = lastVersion.CompareTo(newVersion);
+                        int result = currentVersion.CompareTo(newVersion);
                         if (result <= 0)
                         {
                             if (result < 0)
@@ -133,14 +133,14 @@ namespace Anywhere_Zenritro_for_Outlook
                 // config.
                 if (ConfigurationManager.AppSettings["AllowBETAVersion"] == "true" && appConfig.GetUserKey("AutoUpdate") == "true")
                 {
-                    Version lastVersion = new Version(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
+                    Version currentVersion = new Version(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
                     // As with the stable setter, a null or unparsable betaversion value throws
                     // here while AddAppointment is processing the response.
                     Version newVersion = new Version(_latestBETAVersion);
                     //Check if newVersion not is the same as UpdateMessageForVersion
                     if (newVersion.ToString() != appConfig.GetUserKey("UpdateMessageForVersion"))
                     {
-                        int result = lastVersion.CompareTo(newVersion);
+                        int result = currentVersion.CompareTo(newVersion);
                         if (result <= 0)
                         {
                             if (result < 0)
@@ -322,7 +322,7 @@ namespace Anywhere_Zenritro_for_Outlook
                 // failure sends control to the generic defaults in the catch block.
                 emailDomain = appConfig.GetUserKey("EmailDomain");
 
-                // Nothing is downloaded while FormError is "false" is not true. The invite files
+                // Nothing is downloaded unless FormError is "false". The invite files
                 // need a working room configuration to be useful.
                 if (appConfig.GetUserKey("FormError") == "false")
                 {
@@ -760,8 +760,6 @@ namespace Anywhere_Zenritro_for_Outlook
                     Match match = regex.Match(ZenriTro.UserEmail);
                     if (match.Success)
                     {
-                        // domainAPI is captured but not used further in this method.
-                        string domainAPI = match.Groups[1].Value;
                         string domainKey = match.Groups[2].Value;
                         appConfig.UpdateUserKey("EmailDomain", domainKey);
                     }
@@ -1189,9 +1187,9 @@ namespace Anywhere_Zenritro_for_Outlook
             // ResXResourceReader opens the path given here, so the file must already exist. A
             // missing file or folder throws to the caller, which in DownloadInvites triggers the
             // fallback downloads.
-            using (var writer = new ResXResourceReader(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Atea AS\Anywhere Zenritro for Outlook\Anywhere Zenritro for Outlook.resx"))
+            using (var reader = new ResXResourceReader(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Atea AS\Anywhere Zenritro for Outlook\Anywhere Zenritro for Outlook.resx"))
             {
-                resources = writer.Cast<DictionaryEntry>().ToList();
+                resources = reader.Cast<DictionaryEntry>().ToList();
                 var existingResource = resources.Where(r => r.Key.ToString() == key).FirstOrDefault();
                 // DictionaryEntry is a struct, so FirstOrDefault returns one with a null Key and
                 // Value when nothing matches. That is the "not found" test.
@@ -1397,8 +1395,6 @@ namespace Anywhere_Zenritro_for_Outlook
                     }
 
                     appConfig.UpdateUserKey("MeetingID", (String)json["meetingid"]);
-                    _ = (String)json["name"];
-                    _ = (String)json["description"];
                     appConfig.UpdateUserKey("WebRTCURL", (String)json["url"]);
 
                     // Each entry carries either "version" or "betaversion" together with "url".
@@ -1496,11 +1492,10 @@ namespace Anywhere_Zenritro_for_Outlook
             {
                 Outlook.Application app = new Outlook.Application();
                 Outlook.AppointmentItem appt = (Outlook.AppointmentItem)app.CreateItem(Outlook.OlItemType.olAppointmentItem);
-                byte[] ba = appt.RTFBody as byte[];
-                var reversedBytes = ba;
+                byte[] rtfBody = appt.RTFBody as byte[];
                 // The new item's RTF body has to contain a closing brace before text is inserted.
                 // If it does not, nothing is filled in and no appointment is displayed.
-                var lastBracketIndex = Array.LastIndexOf(reversedBytes, Convert.ToByte('}'));
+                var lastBracketIndex = Array.LastIndexOf(rtfBody, Convert.ToByte('}'));
                 if (lastBracketIndex > 0)
                 {
                     RichTextBox rtf = new RichTextBox();
@@ -1534,9 +1529,9 @@ namespace Anywhere_Zenritro_for_Outlook
                     appt.Display(true);
                 }
             }
-            catch (Exception exdd)
+            catch (Exception ex)
             {
-                MessageBox.Show("The following error occurred: " + exdd.Message);
+                MessageBox.Show("The following error occurred: " + ex.Message);
             }
         }
 
@@ -1544,22 +1539,22 @@ namespace Anywhere_Zenritro_for_Outlook
         /// <summary>
         /// This picks the invite template for one of the seven language codes. The downloaded
         /// version is preferred, and the built-in resource is used when it is missing. An
-        /// unrecognized code leaves srtInvite null, and the first Replace below then throws.
+        /// unrecognized code leaves strInvite null, and the first Replace below then throws.
         /// </summary>
         private string CreateInviteText(string language)
         {
-            string srtInvite = null;
+            string strInvite = null;
 
             if (language == "NOR")
             {
                 if (ZenriTro.RetrieveResources("nor_invite") == null)
                 {
                     //Load defaults
-                    srtInvite = global::Anywhere_Zenritro_for_Outlook.Properties.Resources.nor_default;
+                    strInvite = global::Anywhere_Zenritro_for_Outlook.Properties.Resources.nor_default;
                 }
                 else
                 {
-                    srtInvite = ZenriTro.RetrieveResources("nor_invite");
+                    strInvite = ZenriTro.RetrieveResources("nor_invite");
                 }
 
             }
@@ -1569,11 +1564,11 @@ namespace Anywhere_Zenritro_for_Outlook
                 if (ZenriTro.RetrieveResources("nno_invite") == null)
                 {
 
-                    srtInvite = global::Anywhere_Zenritro_for_Outlook.Properties.Resources.nno_default;
+                    strInvite = global::Anywhere_Zenritro_for_Outlook.Properties.Resources.nno_default;
                 }
                 else
                 {
-                    srtInvite = ZenriTro.RetrieveResources("nno_invite");
+                    strInvite = ZenriTro.RetrieveResources("nno_invite");
                 }
 
             }
@@ -1583,11 +1578,11 @@ namespace Anywhere_Zenritro_for_Outlook
                 if (ZenriTro.RetrieveResources("swe_invite") == null)
                 {
 
-                    srtInvite = global::Anywhere_Zenritro_for_Outlook.Properties.Resources.swe_default;
+                    strInvite = global::Anywhere_Zenritro_for_Outlook.Properties.Resources.swe_default;
                 }
                 else
                 {
-                    srtInvite = ZenriTro.RetrieveResources("swe_invite");
+                    strInvite = ZenriTro.RetrieveResources("swe_invite");
                 }
 
             }
@@ -1596,11 +1591,11 @@ namespace Anywhere_Zenritro_for_Outlook
                 if (ZenriTro.RetrieveResources("fin_invite") == null)
                 {
 
-                    srtInvite = global::Anywhere_Zenritro_for_Outlook.Properties.Resources.fin_default;
+                    strInvite = global::Anywhere_Zenritro_for_Outlook.Properties.Resources.fin_default;
                 }
                 else
                 {
-                    srtInvite = ZenriTro.RetrieveResources("fin_invite");
+                    strInvite = ZenriTro.RetrieveResources("fin_invite");
                 }
             }
             else if (language == "DAN")
@@ -1609,11 +1604,11 @@ namespace Anywhere_Zenritro_for_Outlook
                 if (ZenriTro.RetrieveResources("dan_invite") == null)
                 {
 
-                    srtInvite = global::Anywhere_Zenritro_for_Outlook.Properties.Resources.dan_default;
+                    strInvite = global::Anywhere_Zenritro_for_Outlook.Properties.Resources.dan_default;
                 }
                 else
                 {
-                    srtInvite = ZenriTro.RetrieveResources("dan_invite");
+                    strInvite = ZenriTro.RetrieveResources("dan_invite");
                 }
             }
             else if (language == "SME")
@@ -1621,11 +1616,11 @@ namespace Anywhere_Zenritro_for_Outlook
                 if (ZenriTro.RetrieveResources("sme_invite") == null)
                 {
 
-                    srtInvite = global::Anywhere_Zenritro_for_Outlook.Properties.Resources.sme_default;
+                    strInvite = global::Anywhere_Zenritro_for_Outlook.Properties.Resources.sme_default;
                 }
                 else
                 {
-                    srtInvite = ZenriTro.RetrieveResources("sme_invite");
+                    strInvite = ZenriTro.RetrieveResources("sme_invite");
                 }
             }
 
@@ -1635,11 +1630,11 @@ namespace Anywhere_Zenritro_for_Outlook
                 if (ZenriTro.RetrieveResources("eng_invite") == null)
                 {
 
-                    srtInvite = global::Anywhere_Zenritro_for_Outlook.Properties.Resources.eng_default;
+                    strInvite = global::Anywhere_Zenritro_for_Outlook.Properties.Resources.eng_default;
                 }
                 else
                 {
-                    srtInvite = ZenriTro.RetrieveResources("eng_invite");
+                    strInvite = ZenriTro.RetrieveResources("eng_invite");
                 }
             }
 
@@ -1673,16 +1668,16 @@ namespace Anywhere_Zenritro_for_Outlook
 
             // The guest URI placeholder is replaced before the plain URI one. The placeholders are
             // distinct tokens, so the order does not affect the result.
-            srtInvite = srtInvite.Replace("%%GuestMeetingURI%%", inviteMeetingURI);
+            strInvite = strInvite.Replace("%%GuestMeetingURI%%", inviteMeetingURI);
 
-            srtInvite = srtInvite.Replace("%%MeetingURI%%", appConfig.GetUserKey("MeetingURI"));
-            srtInvite = srtInvite.Replace("%%MeetingURL%%", appConfig.GetUserKey("WebRTCURL"));
-            srtInvite = srtInvite.Replace("%%MeetingId%%", appConfig.GetUserKey("MeetingID"));
+            strInvite = strInvite.Replace("%%MeetingURI%%", appConfig.GetUserKey("MeetingURI"));
+            strInvite = strInvite.Replace("%%MeetingURL%%", appConfig.GetUserKey("WebRTCURL"));
+            strInvite = strInvite.Replace("%%MeetingId%%", appConfig.GetUserKey("MeetingID"));
             // rtfDialinNumbers holds RTF markup, so it is inserted into the RTF template without
             // escaping. If no numbers were built, it is null and Replace removes the placeholder.
-            srtInvite = srtInvite.Replace("%%DialinNumbers%%", ZenriTro.rtfDialinNumbers);
-            srtInvite = srtInvite.Replace("%%GuestPIN%%", appConfig.GetUserKey("PIN"));
-            return srtInvite;
+            strInvite = strInvite.Replace("%%DialinNumbers%%", ZenriTro.rtfDialinNumbers);
+            strInvite = strInvite.Replace("%%GuestPIN%%", appConfig.GetUserKey("PIN"));
+            return strInvite;
         }
 
         /// <summary>
@@ -1811,7 +1806,6 @@ namespace Anywhere_Zenritro_for_Outlook
             Outlook.Application app = new Outlook.Application();
             Outlook.Explorer explorer = app.ActiveExplorer();
 
-            _ = explorer.CurrentFolder;
             // ActiveExplorer can return null when no explorer window is open, and the view is used
             // without a check.
             Outlook.View view = explorer.CurrentView as Outlook.View;

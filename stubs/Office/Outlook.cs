@@ -41,7 +41,6 @@ namespace Microsoft.Office.Interop.Outlook
 
     public class Explorer
     {
-        public object CurrentFolder { get; set; }
         public object CurrentView { get; set; } = new View();
     }
 
