@@ -91,9 +91,6 @@ namespace Anywhere_Zenritro_for_Outlook
                 {
                     // parse json
                     dynamic jsonResponse = JObject.Parse(vmrDetails);
-                    // read PIN
-                    string pin = (string)jsonResponse["pin"];
-
                     // iterate through latestversion array
                     foreach (var item in jsonResponse.latestversion)
                     {
@@ -113,20 +110,20 @@ namespace Anywhere_Zenritro_for_Outlook
                         }
                     }
                 }
-                catch (Exception eeee)
+                catch (Exception)
                 {
                 }
             }
             #endregion
             string curentversion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            Version v1 = new Version(curentversion);
-            Version v2 = new Version(curentversion);
+            Version newVersion = new Version(curentversion);
+            Version currentVersion = new Version(curentversion);
             if (ConfigurationManager.AppSettings["AllowBETAVersion"] == "true")
             {
                 if (ZenriTro.latestBETAVersion != null)
                 {
                     label4.Text = ZenriTro.latestBETAVersion;
-                    v1 = new Version(ZenriTro.latestBETAVersion);
+                    newVersion = new Version(ZenriTro.latestBETAVersion);
                 }
             }
             else
@@ -134,14 +131,14 @@ namespace Anywhere_Zenritro_for_Outlook
                 if (ZenriTro.latestVersion != null)
                 {
                     label4.Text = ZenriTro.latestVersion;
-                    v1 = new Version(ZenriTro.latestVersion);
+                    newVersion = new Version(ZenriTro.latestVersion);
                 }
             }
             StateDownloading = false;
             progressBar1.Visible = false;
             label6.Visible = false;
-            int cty = v2.CompareTo(v1);
-            if (cty > 0)
+            int result = currentVersion.CompareTo(newVersion);
+            if (result > 0)
             {
                 //the current version is newer
                 this.VersionAvailablelabel.Text = ZenriTro.RetrieveResources(appConfig.GetUserKey("Language").ToLower() + "_VersionAvailablelabel_Current");
@@ -150,7 +147,7 @@ namespace Anywhere_Zenritro_for_Outlook
                 this.UpdateSWNowbutton.Visible = false;
 
             }
-            else if (cty < 0)
+            else if (result < 0)
             {
                 //there is a newer version
                 this.VersionAvailablelabel.Text = ZenriTro.RetrieveResources(appConfig.GetUserKey("Language").ToLower() + "_VersionAvailablelabel_New");
@@ -172,14 +169,14 @@ namespace Anywhere_Zenritro_for_Outlook
         private void buttonUpdateSWNow_Click(object sender, EventArgs e)
         {
             progressBar1.Value = 0;
-            Uri u = null; 
+            Uri setupUri = null;
             if (ConfigurationManager.AppSettings["AllowBETAVersion"] == "true")
             {
                 //beta versions are allowed
                 if (ZenriTro.latestBETAVersionURL != null)
                 {
                     label4.Text = ZenriTro.latestBETAVersion;
-                    u = new Uri(ZenriTro.latestBETAVersionURL);
+                    setupUri = new Uri(ZenriTro.latestBETAVersionURL);
                 }
             }
             else
@@ -188,32 +185,32 @@ namespace Anywhere_Zenritro_for_Outlook
                 if (ZenriTro.latestVersionURL != null)
                 {
                     label4.Text = ZenriTro.latestVersion;
-                    u = new Uri(ZenriTro.latestVersionURL);
+                    setupUri = new Uri(ZenriTro.latestVersionURL);
                 }
             }
             label3.Text = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            if (u != null)
+            if (setupUri != null)
             {
-                string dwlfolder = System.AppDomain.CurrentDomain.BaseDirectory + "setup.exe";
+                string setupPath = System.AppDomain.CurrentDomain.BaseDirectory + "setup.exe";
                 try
                 {
                     progressBar1.Visible = true;
                     label6.Visible = true;
                     StateDownloading = true;
-                    if (File.Exists(dwlfolder))
+                    if (File.Exists(setupPath))
                     {
-                        File.Delete(dwlfolder);
+                        File.Delete(setupPath);
                     }
                     WebClient req = new WebClient();
-                    req.DownloadFileAsync(u, dwlfolder);
+                    req.DownloadFileAsync(setupUri, setupPath);
                     req.DownloadProgressChanged += client_DownloadProgressChanged;
                     req.DownloadFileCompleted += wc_DownloadFileCompleted;
                     MessageBox.Show("please restart outlook to use the new version of Anywhere ZenriTro");
                 }
-                catch (Exception ert)
+                catch (Exception ex)
                 {
                     StateDownloading = false;
-                    MessageBox.Show(ert.Message.ToString());
+                    MessageBox.Show(ex.Message);
                 }
 
             }
@@ -224,13 +221,13 @@ namespace Anywhere_Zenritro_for_Outlook
             {
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
-                    double val1 = double.Parse(e.BytesReceived.ToString());
-                    double val2 = double.Parse(e.TotalBytesToReceive.ToString());
-                    double fPercentage = (val1 / val2) * 100;
+                    double bytesReceived = e.BytesReceived;
+                    double totalBytes = e.TotalBytesToReceive;
+                    double fPercentage = (bytesReceived / totalBytes) * 100;
                     label6.Text = e.BytesReceived.ToString() + " / " + e.TotalBytesToReceive.ToString();
-                    if (val2 > 0)
+                    if (totalBytes > 0)
                     {
-                        progressBar1.Value = int.Parse(Math.Truncate(fPercentage).ToString());
+                        progressBar1.Value = (int)Math.Truncate(fPercentage);
                     }
                 }));
             }
@@ -247,9 +244,9 @@ namespace Anywhere_Zenritro_for_Outlook
                     {
                         System.Diagnostics.Process.Start(System.AppDomain.CurrentDomain.BaseDirectory + "setup.exe");
                     }
-                    catch (Exception eeee)
+                    catch (Exception ex)
                     {
-                        MessageBox.Show(eeee.Message);
+                        MessageBox.Show(ex.Message);
                     }
                     CloseAllForms();
                 }
