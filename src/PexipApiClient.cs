@@ -811,7 +811,7 @@ namespace Anywhere_Zenritro_for_Outlook
         /// </summary>
         public static List<PexipConference_AliasDB> GetAliases(string ConferenceId, string alias, string resource_uri)
         {
-            List<PexipConference_AliasDB> pexipConferenceListDB = new List<PexipConference_AliasDB>();
+            List<PexipConference_AliasDB> pexipConferenceAliasListDB = new List<PexipConference_AliasDB>();
             string next = "start";
 
             resource_uri = "/api/admin/configuration/v1/conference_alias/?limit=1000";
@@ -864,7 +864,7 @@ namespace Anywhere_Zenritro_for_Outlook
                             {
                                 // Each alias entry keeps the conference it belongs to, which is
                                 // what SearchAlias returns.
-                                pexipConferenceListDB.Add(new PexipConference_AliasDB(item.alias, item.conference, item.description, item.id, item.resource_uri));
+                                pexipConferenceAliasListDB.Add(new PexipConference_AliasDB(item.alias, item.conference, item.description, item.id, item.resource_uri));
                             }
                         }
                         else
@@ -879,7 +879,7 @@ namespace Anywhere_Zenritro_for_Outlook
             }
 
             client.Dispose();
-            return pexipConferenceListDB;
+            return pexipConferenceAliasListDB;
 
         }
         /// <summary>

@@ -299,11 +299,11 @@ namespace Anywhere_Zenritro_for_Outlook
         {
         }
 
-        private void DownloadInformation(string id)
+        private void DownloadInformation(string url)
         {
             WebClient wc = new System.Net.WebClient();
             wc.DownloadFileCompleted += new AsyncCompletedEventHandler(wc_DownloadFileCompleted);
-            wc.DownloadStringAsync(new Uri(id));
+            wc.DownloadStringAsync(new Uri(url));
 
         }
 
